@@ -79,6 +79,7 @@ namespace ToolConfig.SignalR
                 LOG.Info($"Connecting to {endpoint}");
                 connection = new HubConnectionBuilder()
                 .WithUrl(new Uri(endpoint))
+                .WithAutomaticReconnect(new BELSARIXHubRetryPolicy())
                 .Build();
                 await connection.StartAsync();
                 // Subscribed only after a successful start, so a failed first connect gets no
