@@ -28,6 +28,8 @@ namespace ToolConfig
             services.AddTransient<MainWindow>();
             var serviceProvider = services.BuildServiceProvider();
 
+            using var db = new AppDBContext();
+            db.Database.EnsureCreated();
             foreach (var locker in configuration.GetSection("Lockers").GetChildren())
             {
                 InfoContext.Lockers.Add(new LockerModel { Name = locker["Name"], Endpoint = locker["Endpoint"] });
@@ -39,8 +41,6 @@ namespace ToolConfig
                 await LockerHubClient.Instance.Connect(InfoContext.ConnectedLocker.Value.Endpoint!);
             };
 
-            using var db = new AppDBContext();
-            db.Database.EnsureCreated();
             if (db.Settings.Any(b => b.Key == SettingKeys.Username.ToString()))
             {
                 serviceProvider.GetRequiredService<LoginWindow>().Show();
