@@ -45,5 +45,31 @@ namespace ToolConfig
 
             return comparer.Compare(hashOfInput, hash) == 0;
         }
+
+        /// <summary>
+        /// Returns "salt:hash" in hex: PBKDF2 (HMAC-SHA-256, 600,000 rounds) of the UTF-8 bytes with
+        /// a random 16-byte salt, so equal passwords are stored differently and slow to guess.
+        /// </summary>
+        public static string GetPasswordHash(string input)
+        {
+            byte[] salt = RandomNumberGenerator.GetBytes(16);
+            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(input, salt, 600000, HashAlgorithmName.SHA256, 32);
+            return Convert.ToHexStringLower(salt) + ":" + Convert.ToHexStringLower(hash);
+        }
+
+        /// <summary>
+        /// Checks a GetPasswordHash value; a value without a salt is a plain hex hash stored before
+        /// salting and is checked with VerifyHash.
+        /// </summary>
+        public static bool VerifyPasswordHash(HashAlgorithm hashAlgorithm, string input, string stored)
+        {
+            string[] parts = stored.Split(':');
+            if (parts.Length != 2)
+            {
+                return VerifyHash(hashAlgorithm, input, stored);
+            }
+            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(input, Convert.FromHexString(parts[0]), 600000, HashAlgorithmName.SHA256, 32);
+            return CryptographicOperations.FixedTimeEquals(hash, Convert.FromHexString(parts[1]));
+        }
     }
 }

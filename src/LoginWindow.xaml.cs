@@ -24,8 +24,8 @@ namespace ToolConfig
         }
 
         /// <summary>
-        /// Signs in when the stored Username matches exactly and the SHA-256 hex of the trimmed
-        /// password matches the stored Password setting.
+        /// Signs in when the stored Username matches exactly and the trimmed password matches the
+        /// stored Password setting (CalteviaTools.VerifyPasswordHash).
         /// </summary>
         public void Login(object sender, EventArgs e)
         {
@@ -40,7 +40,7 @@ namespace ToolConfig
                 !String.IsNullOrEmpty(username.Value) &&
                 !String.IsNullOrEmpty(password.Value) &&
                 username.Value.Equals(Username.Text.Trim()) &&
-                CalteviaTools.VerifyHash(sha256Hash, Password.Password.Trim(), password.Value)
+                CalteviaTools.VerifyPasswordHash(sha256Hash, Password.Password.Trim(), password.Value)
                 )
             {
                 // Shown before Close so a window stays open throughout.

@@ -2,7 +2,6 @@ using ToolConfig.Data;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using System;
-using System.Security.Cryptography;
 using System.Windows;
 
 namespace ToolConfig
@@ -23,13 +22,12 @@ namespace ToolConfig
         }
 
         /// <summary>
-        /// Stores the trimmed username and the SHA-256 hex of the trimmed password as two Settings
-        /// rows, then opens the login window.
+        /// Stores the trimmed username and the salted hash (CalteviaTools.GetPasswordHash) of the
+        /// trimmed password as two Settings rows, then opens the login window.
         /// </summary>
         public void Register(object sender, EventArgs e)
         {
             using var db = new AppDBContext();
-            using SHA256 sha256Hash = SHA256.Create();
             db.Settings.Add(new Settings()
             {
                 Key = SettingKeys.Username.ToString(),
@@ -38,7 +36,7 @@ namespace ToolConfig
             db.Settings.Add(new Settings()
             {
                 Key = SettingKeys.Password.ToString(),
-                Value = CalteviaTools.GetHash(sha256Hash, Password.Password.Trim()),
+                Value = CalteviaTools.GetPasswordHash(Password.Password.Trim()),
             });
             // Both rows are saved in one SaveChanges call, so they are written together or not at
             // all.

@@ -69,7 +69,7 @@ namespace ToolConfig.SignalR
         }
 
         /// <summary>
-        /// Failures are only written to the console. If StartAsync fails, connection holds an
+        /// Failures are written to the console and the log. If StartAsync fails, connection holds an
         /// unstarted instance and IsConnected returns false.
         /// </summary>
         public async Task Connect(string endpoint)
@@ -89,6 +89,7 @@ namespace ToolConfig.SignalR
             catch (Exception e)
             {
                 Console.WriteLine("Error: " + e);
+                LOG.Error(e);
             }
         }
 

@@ -26,22 +26,27 @@ namespace ToolConfig.Tests
             var storedUser = db.Settings.Where(b => b.Key == SettingKeys.Username.ToString()).FirstOrDefault();
             var storedPassword = db.Settings.Where(b => b.Key == SettingKeys.Password.ToString()).FirstOrDefault();
             return storedUser?.Value == username
-                && CalteviaTools.VerifyHash(sha256Hash, password, storedPassword!.Value!);
+                && CalteviaTools.VerifyPasswordHash(sha256Hash, password, storedPassword!.Value!);
         }
 
         [Fact]
         public void RegisteredUserSignsInOnlyWithTheRightPassword()
         {
             using var sha256Hash = SHA256.Create();
-            var hash = CalteviaTools.GetHash(sha256Hash, "s3cret");
-            Assert.Equal(64, hash.Length);
+            var plainHash = CalteviaTools.GetHash(sha256Hash, "s3cret");
+            Assert.Equal(64, plainHash.Length);
+            // Salted: the same password is stored differently each time, never as its plain SHA-256.
+            var hash = CalteviaTools.GetPasswordHash("s3cret");
+            Assert.NotEqual(hash, CalteviaTools.GetPasswordHash("s3cret"));
+            Assert.DoesNotContain(plainHash, hash);
 
             Register("ana", hash);
             Assert.True(Login("ana", "s3cret"));
             Assert.False(Login("ana", "wrong"));
             Assert.False(Login("luis", "s3cret"));
 
-            Register("ana", hash.ToUpperInvariant());
+            // A row stored before salting, SHA-256 hex in either case, still signs in.
+            Register("ana", plainHash.ToUpperInvariant());
             Assert.True(Login("ana", "s3cret"));
         }
 
