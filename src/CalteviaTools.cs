@@ -53,7 +53,7 @@ namespace ToolConfig
         public static string GetPasswordHash(string input)
         {
             byte[] salt = RandomNumberGenerator.GetBytes(16);
-            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(input, salt, 600000, HashAlgorithmName.SHA256, 32);
+            byte[] hash = Pbkdf2(input, salt);
             return Convert.ToHexStringLower(salt) + ":" + Convert.ToHexStringLower(hash);
         }
 
@@ -68,8 +68,13 @@ namespace ToolConfig
             {
                 return VerifyHash(hashAlgorithm, input, stored);
             }
-            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(input, Convert.FromHexString(parts[0]), 600000, HashAlgorithmName.SHA256, 32);
+            byte[] hash = Pbkdf2(input, Convert.FromHexString(parts[0]));
             return CryptographicOperations.FixedTimeEquals(hash, Convert.FromHexString(parts[1]));
+        }
+
+        static byte[] Pbkdf2(string input, byte[] salt)
+        {
+            return Rfc2898DeriveBytes.Pbkdf2(input, salt, 600000, HashAlgorithmName.SHA256, 32);
         }
     }
 }
