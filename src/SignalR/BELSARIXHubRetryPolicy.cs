@@ -10,10 +10,9 @@ namespace ToolConfig.SignalR
         /// Returns ten seconds for every attempt, never null, so retries never stop and never back
         /// off.
         /// </summary>
-        public Nullable<TimeSpan> NextRetryDelay(RetryContext retryContext)
+        public TimeSpan? NextRetryDelay(RetryContext retryContext)
         {
-
-            return new TimeSpan?(TimeSpan.FromSeconds(10.0));
+            return TimeSpan.FromSeconds(10);
         }
     }
 }
