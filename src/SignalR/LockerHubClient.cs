@@ -106,7 +106,7 @@ namespace ToolConfig.SignalR
                 await Task.Delay(new Random().Next(0, 5) * 1000);
                 if (connection != null)
                 {
-                    await connection!.StartAsync();
+                    await connection.StartAsync();
                 }
             }
             catch (Exception e)
@@ -125,8 +125,8 @@ namespace ToolConfig.SignalR
                 {
                     // Unhooking first keeps this deliberate stop from triggering the restart in
                     // OnClosed.
-                    connection!.Closed -= OnClosed;
-                    await connection!.StopAsync();
+                    connection.Closed -= OnClosed;
+                    await connection.StopAsync();
                 }
             }
             catch (Exception e)
@@ -146,7 +146,7 @@ namespace ToolConfig.SignalR
             {
                 return false;
             }
-            return connection!.State == HubConnectionState.Connected;
+            return connection.State == HubConnectionState.Connected;
         }
     }
 }
