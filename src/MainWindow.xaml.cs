@@ -20,28 +20,28 @@ namespace ToolConfig
             InitializeComponent();
             // Every screen control is created once here and reused on each switch, so a screen
             // keeps its state between visits.
-            var subItem = new List<SubItem>()
+            var lockerItems = new List<SubItem>()
             {
                 new SubItem("Config", new UserControlLockerAdd())
             };
-            var subItem2 = new List<SubItem>()
+            var userItems = new List<SubItem>()
             {
                 new SubItem("List", new UserControlUserList())
             };
-            var subItem3 = new List<SubItem>()
+            var eventItems = new List<SubItem>()
             {
                 new SubItem("List", new UserControlEventsList()),
                 new SubItem("Export", new UserControlExport())
             };
-            var subItem4 = new List<SubItem>()
+            var productItems = new List<SubItem>()
             {
                 new SubItem("Types", new UserControlProductType()),
                 new SubItem("List", new UserControlProductList())
             };
-            var lockerMenu = new ItemMenu("Locker", subItem, MaterialDesignThemes.Wpf.PackIconKind.Locker);
-            var menuEvents = new ItemMenu("Events", subItem3, MaterialDesignThemes.Wpf.PackIconKind.Event);
-            var menuProducts = new ItemMenu("Products", subItem4, MaterialDesignThemes.Wpf.PackIconKind.TagAdd);
-            var menuUsers = new ItemMenu("Users", subItem2, MaterialDesignThemes.Wpf.PackIconKind.Employees);
+            var lockerMenu = new ItemMenu("Locker", lockerItems, MaterialDesignThemes.Wpf.PackIconKind.Locker);
+            var menuEvents = new ItemMenu("Events", eventItems, MaterialDesignThemes.Wpf.PackIconKind.Event);
+            var menuProducts = new ItemMenu("Products", productItems, MaterialDesignThemes.Wpf.PackIconKind.TagAdd);
+            var menuUsers = new ItemMenu("Users", userItems, MaterialDesignThemes.Wpf.PackIconKind.Employees);
             // The order of adding sets the menu order top to bottom: Locker, Events, Products,
             // Users.
             Menu.Children.Add(new UserControlMenuItem(lockerMenu, this));
