@@ -31,11 +31,11 @@ public partial class UserControlLockerAdd : UserControl
 
     private void Remove(object sender, System.EventArgs e)
     {
-        if (DataGridTest.SelectedIndex != -1)
+        if (DataGridLockers.SelectedIndex != -1)
         {
             // Guards against a selection index that no longer matches the list.
-            if (DataGridTest.SelectedIndex < LockerList.Count)
-                LockerList.RemoveAt(DataGridTest.SelectedIndex);
+            if (DataGridLockers.SelectedIndex < LockerList.Count)
+                LockerList.RemoveAt(DataGridLockers.SelectedIndex);
 
             return;
         }
@@ -49,25 +49,25 @@ public partial class UserControlLockerAdd : UserControl
 
     private void Select(object sender, System.EventArgs e)
     {
-        if (DataGridTest.SelectedIndex != -1)
+        if (DataGridLockers.SelectedIndex != -1)
         {
             // Every locker is visited so that exactly the chosen one stays Selected and all others
             // are reset.
             for (int i = 0; i < LockerList.Count; i++)
             {
-                var temp = LockerList.ElementAt(i);
+                var locker = LockerList.ElementAt(i);
 
-                if (i == DataGridTest.SelectedIndex)
+                if (i == DataGridLockers.SelectedIndex)
                 {
-                    temp.Selected = true;
+                    locker.Selected = true;
 
                     // Nothing happens when no row is selected, leaving the connected locker
                     // unchanged.
-                    InfoContext.ConnectedLocker.Value = temp;
+                    InfoContext.ConnectedLocker.Value = locker;
                 }
                 else
                 {
-                    temp.Selected = false;
+                    locker.Selected = false;
                 }
             }
         }
