@@ -10,8 +10,7 @@ namespace ToolConfig.SignalR.Models
     {
         public override string ToString()
         {
-            var t = this.GetType();
-            var properties = t.GetProperties();
+            var properties = GetType().GetProperties();
             var sb = new StringBuilder();
             foreach (var property in properties)
             {
