@@ -14,7 +14,7 @@ using HubProgram = hub::LockerHubStub.Program;
 namespace ToolConfig.Tests
 {
     /// <summary>
-    /// The hub jobs through LockerHubClient.Instance, against the stand-in hub on a free loopback
+    /// The hub calls through LockerHubClient.Instance, against the stand-in hub on a free loopback
     /// port, started anew (with data.json's data) for each test.
     /// </summary>
     public class LockerHubTests : IAsyncLifetime
